@@ -23,7 +23,7 @@ class MyAssemblyResolver
         // First, try loading a like-named satellite from the same directory as the executable.
         string dllPath = new string(Module1.s_pszFileName);
         AssemblyName assemblyName = new AssemblyName(args.Name);
-        string exactPath = Path.GetDirectoryName(dllPath) + "\\" + assemblyName.Name + ".dll";
+        string exactPath = Path.Combine(Path.GetDirectoryName(dllPath), assemblyName.Name + ".dll");
         
         if (File.Exists(exactPath))
         {

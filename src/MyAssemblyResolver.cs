@@ -27,8 +27,7 @@ class MyAssemblyResolver
         
         if (File.Exists(exactPath))
         {
-            Assembly loadedAssembly = Assembly.ReflectionOnlyLoadFrom(exactPath);
-            return loadedAssembly;
+            return Assembly.ReflectionOnlyLoadFrom(exactPath);
         }
         // As a backup, try ReflectionOnlyLoad.
         return Assembly.ReflectionOnlyLoad(args.Name);
